@@ -1,0 +1,45 @@
+using UnityEngine;
+
+/// <summary>
+/// Each "shotter" hit advances the brick one stage: hits one to three show brick[0..2], the fourth
+/// destroys it.
+/// </summary>
+public class brick_effect : MonoBehaviour {
+	public Sprite[] brick;
+	public BubbleManager bubble_manager_obj;
+	int timer;
+	int i;
+
+	// Use this for initialization
+	void Start () {
+		
+		i = 1;
+		bubble_manager_obj = GameObject.Find ("Controller").GetComponent<BubbleManager> ();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	}
+	void OnCollisionEnter(Collision coll){
+		if (coll.gameObject.tag == "shotter") {
+
+			Destroy(coll.gameObject);
+
+			if(i==1)
+	        	GetComponent<SpriteRenderer>().sprite = brick[0];
+			if(i==2)
+				GetComponent<SpriteRenderer>().sprite = brick[1];
+			if(i==3)
+				GetComponent<SpriteRenderer>().sprite = brick[2];
+			if(i==4)
+			{
+				if(gameObject)
+					Destroy(gameObject);
+			}
+		}
+		// Counts every collision, not only shots, so any contact moves the brick toward breaking.
+		i++;
+		bubble_manager_obj.LoadShooterBubble ();
+	}
+	
+}
