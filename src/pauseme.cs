@@ -72,6 +72,36 @@ public class pauseme : MonoBehaviour {
 			test =false;
 			
 		}
+			// A tap on a power-up asks the BubbleManager for it; the BubbleManager spends the charge.
+			if(hit.collider.gameObject == bomb)
+			{
+				BubbleManager.checkbomb = true;
+			}
+			if(hit.collider.gameObject == zapper)
+			{
+				BubbleManager.checkzapper = true;
+			}
+			if(hit.collider.gameObject == horizon)
+			{
+				BubbleManager.checkhorizon = true;
+			}
+			if(hit.collider.gameObject == vertical)
+			{
+				BubbleManager.checkvertical = true;
+			}
+			if(hit.collider.gameObject == timer)
+			{
+				BubbleManager.timesave_button_click = true;
+			}
+			if(hit.collider.gameObject == reverse && LockUnlockManager.Get_reverse_value() > 0)
+			{
+				BubbleManager.checktop = 2;
+			}
+			// Resume and Menu on the pause screen start the BubbleManager again, which reads them.
+			if(tk2dButton.resume_button_clicked || tk2dButton.pauseMenu_button_clicked)
+			{
+				stop();
+			}
 			// Read only on a tap that hit something; the flag is reset after use so one press
 			// pauses once.
 			if(tk2dButton.pause_button_clicked)

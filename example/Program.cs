@@ -1,0 +1,91 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+
+/// <summary>
+/// Plays the game from typed commands, one a line, until the input ends: tap X Y, click NAME,
+/// wait S, show.
+/// </summary>
+public static class Program
+{
+	public static void Main()
+	{
+		Scenes.Register();
+		Engine.LoadScene(7);
+		string line;
+		while ((line = Console.ReadLine()) != null)
+		{
+			Console.Write(Run(line));
+		}
+	}
+
+	/// <summary>Runs one command; what it shows is returned.</summary>
+	public static string Run(string line)
+	{
+		string[] words = line.Trim().Split(new[] { ' ' }, 2);
+		switch (words[0])
+		{
+		case "tap":
+			float[] xy = words[1].Split(' ').Select(float.Parse).ToArray();
+			Tap(xy[0], xy[1]);
+			return "";
+		case "click":
+			GameObject target = GameObject.Find(words[1]);
+			if (target == null) return "no active object named " + words[1] + "\n";
+			Tap(target.transform.position.x, target.transform.position.y);
+			return "";
+		case "wait":
+			Wait(float.Parse(words[1]));
+			return "";
+		case "show":
+			return Show();
+		case "":
+			return "";
+		}
+		return "commands: tap X Y, click NAME, wait S, show\n";
+	}
+
+	/// <summary>A finger touches the point and lifts on the next frame; the press is also mouse button 0.</summary>
+	public static void Tap(float x, float y)
+	{
+		Input.mousePosition = new Vector3(x, y, 0f);
+		Input.mouseButtonDown = true;
+		Input.touches = new[] { new Touch { position = new Vector2(x, y), phase = TouchPhase.Began } };
+		Engine.Frame();
+		Input.mouseButtonDown = false;
+		Input.touches = new[] { new Touch { position = new Vector2(x, y), phase = TouchPhase.Ended } };
+		Engine.Frame();
+		Input.touches = new Touch[0];
+	}
+
+	public static void Wait(float seconds)
+	{
+		for (int i = 0; i < Mathf.RoundToInt(seconds * 60f); i++) Engine.Frame();
+	}
+
+	/// <summary>The scene, its texts, and in a game scene the board in the level file's notation.</summary>
+	public static string Show()
+	{
+		StringWriter o = new StringWriter();
+		o.WriteLine("scene: " + Application.loadedLevelName);
+		foreach (GameObject g in Engine.Active())
+		{
+			TextMesh text = g.GetComponent<TextMesh>();
+			if (text != null) o.WriteLine(g.name + ": " + text.text);
+		}
+		GameObject controller = GameObject.Find("Controller");
+		if (controller == null) return o.ToString();
+		BubbleGrid grid = controller.GetComponent<BubbleGrid>();
+		for (int row = 0; row < G.rows; row++)
+		{
+			for (int col = 0; col < G.cols; col++)
+			{
+				Bubble bubble = grid.Get(row, col);
+				o.Write(bubble == null ? '-' : (char)('0' + (int)bubble.type));
+			}
+			o.WriteLine();
+		}
+		return o.ToString();
+	}
+}
