@@ -58,4 +58,23 @@ public static class Game
 		Start(seed);
 		Do("wait 10", "click Ok_button_clicked", "wait 0.1");
 	}
+
+	public static BubbleGrid Grid()
+	{
+		return GameObject.Find("Controller").GetComponent<BubbleGrid>();
+	}
+
+	/// <summary>Taps at the cell (row, col), placed from its neighbour (row, col + dx), and lets the shot fly.</summary>
+	public static void Shoot(int row, int col, int dx = 0)
+	{
+		Vector3 p = Grid().Get(row, col + dx).transform.position;
+		Do("tap " + (p.x - dx * 2f * G.radius) + " " + p.y, "wait 1.5");
+	}
+
+	/// <summary>The board as show prints it, a row a line.</summary>
+	public static string[] Board()
+	{
+		string[] lines = Program.Show().Split('\n');
+		return lines[(lines.Length - 1 - G.rows)..^1];
+	}
 }
