@@ -93,6 +93,10 @@ public class PlayTests
 		Assert.Equal(5, LockUnlockManager.Get_UnlockedLevel());
 		Game.Do("wait 0.5");
 		Assert.Equal("4", Game.Text("specialball1_value"));
+		Game.Do("click Ok_button_clicked", "wait 0.1");
+		Assert.Equal(1, LockUnlockManager.Get_bomb_unlock());
+		Assert.False(GameObject.Find("bomb_disable"));
+		Assert.True(GameObject.Find("power_up_anim(Clone)"));
 	}
 
 	static void CollectAllFrom(int first)
