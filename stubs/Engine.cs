@@ -325,7 +325,6 @@ namespace UnityEngine
 			return values;
 		}
 		public static int GetInt(string key, int defaultValue = 0) { return Values().TryGetValue(key, out int v) ? v : defaultValue; }
-		public static bool HasKey(string key) { return Values().ContainsKey(key); }
 		public static void SetInt(string key, int value)
 		{
 			Values()[key] = value;

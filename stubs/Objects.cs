@@ -122,16 +122,15 @@ namespace UnityEngine
 			parentTransform = value;
 			if (value != null) value.children.Add(this);
 		}
-		Vector3 lossyScale { get { return parent == null ? localScale : Vector3.Scale(parent.lossyScale, localScale); } }
-		internal Vector3 worldScale { get { return lossyScale; } }
+		internal Vector3 worldScale { get { return parent == null ? localScale : Vector3.Scale(parent.worldScale, localScale); } }
 
 		public Vector3 position
 		{
-			get { return parent == null ? localPosition : parent.position + parent.rotation * Vector3.Scale(parent.lossyScale, localPosition); }
+			get { return parent == null ? localPosition : parent.position + parent.rotation * Vector3.Scale(parent.worldScale, localPosition); }
 			set
 			{
 				if (parent == null) { localPosition = value; return; }
-				Vector3 p = Quaternion.Inverse(parent.rotation) * (value - parent.position), s = parent.lossyScale;
+				Vector3 p = Quaternion.Inverse(parent.rotation) * (value - parent.position), s = parent.worldScale;
 				localPosition = new Vector3(p.x / s.x, p.y / s.y, p.z / s.z);
 			}
 		}
