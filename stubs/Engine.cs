@@ -28,9 +28,8 @@ namespace UnityEngine
 		/// <summary>Script execution order: behaviours of these types run first, in this order.</summary>
 		public static readonly List<Type> executionOrder = new List<Type>();
 
-		internal static IEnumerable<GameObject> Live() { return objects.Where(g => g.activeInHierarchy).ToList(); }
 		/// <summary>The scene's objects that are active in the hierarchy.</summary>
-		public static List<GameObject> Active() { return Live().ToList(); }
+		public static List<GameObject> Active() { return objects.Where(g => g.activeInHierarchy).ToList(); }
 
 		/// <summary>Takes an object and its children out of the scene: a prefab, seen only through its copies.</summary>
 		public static void Prefab(GameObject prefab)
@@ -81,7 +80,7 @@ namespace UnityEngine
 		static bool Runs(MonoBehaviour b) { return b && b.enabled && b.gameObject.activeInHierarchy; }
 		static List<MonoBehaviour> Behaviours()
 		{
-			return Live().SelectMany(g => g.components.OfType<MonoBehaviour>()).OrderBy(b => executionOrder.Contains(b.GetType()) ? executionOrder.IndexOf(b.GetType()) : executionOrder.Count).ToList();
+			return Active().SelectMany(g => g.components.OfType<MonoBehaviour>()).OrderBy(b => executionOrder.Contains(b.GetType()) ? executionOrder.IndexOf(b.GetType()) : executionOrder.Count).ToList();
 		}
 
 		/// <summary>Calls a script's method by name, as the engine's messages do; an exception is logged and the loop goes on.</summary>
@@ -137,13 +136,13 @@ namespace UnityEngine
 
 		internal static IEnumerable<T> Colliders<T>(Func<T, Vector2> size, Vector3 point) where T : Behaviour
 		{
-			return Live().SelectMany(g => g.components.OfType<T>()).Where(c => c.enabled && Holds(c, size(c), point.x, point.y)).OrderBy(c => c.transform.position.z);
+			return Active().SelectMany(g => g.components.OfType<T>()).Where(c => c.enabled && Holds(c, size(c), point.x, point.y)).OrderBy(c => c.transform.position.z);
 		}
 
 		/// <summary>Collision and trigger events for box colliders that start to overlap, where one of the two has a Rigidbody.</summary>
 		static void Collide()
 		{
-			List<BoxCollider> boxes = Live().SelectMany(g => g.components.OfType<BoxCollider>()).Where(c => c.enabled).ToList();
+			List<BoxCollider> boxes = Active().SelectMany(g => g.components.OfType<BoxCollider>()).Where(c => c.enabled).ToList();
 			HashSet<Tuple<BoxCollider, BoxCollider>> now = new HashSet<Tuple<BoxCollider, BoxCollider>>();
 			for (int i = 0; i < boxes.Count; i++)
 			{

@@ -59,8 +59,8 @@ namespace UnityEngine
 			return components.OfType<T>().Concat(transform.children.SelectMany(t => t.gameObject.GetComponentsInChildren<T>())).ToArray();
 		}
 
-		public static GameObject Find(string name) { return Engine.Live().FirstOrDefault(g => g.name == name); }
-		public static GameObject FindWithTag(string tag) { return Engine.Live().FirstOrDefault(g => g.tag == tag); }
+		public static GameObject Find(string name) { return Engine.Active().FirstOrDefault(g => g.name == name); }
+		public static GameObject FindWithTag(string tag) { return Engine.Active().FirstOrDefault(g => g.tag == tag); }
 	}
 
 	public class Component : Object
