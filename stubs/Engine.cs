@@ -25,6 +25,7 @@ namespace UnityEngine
 		static readonly List<KeyValuePair<float, Object>> doomed = new List<KeyValuePair<float, Object>>();
 		static HashSet<Tuple<BoxCollider, BoxCollider>> touching = new HashSet<Tuple<BoxCollider, BoxCollider>>();
 		internal static int pendingLevel = -1;
+		static readonly Dictionary<Tuple<Type, string>, MethodInfo> methods = new Dictionary<Tuple<Type, string>, MethodInfo>();
 		/// <summary>Script execution order: behaviours of these types run first, in this order.</summary>
 		public static readonly List<Type> executionOrder = new List<Type>();
 
@@ -66,17 +67,19 @@ namespace UnityEngine
 			}
 			foreach (MonoBehaviour b in live) if (b.started && Runs(b)) Call(b, "Update");
 			foreach (MonoBehaviour b in live) if (b.started && Runs(b)) Call(b, "FixedUpdate");
-			foreach (Routine r in routines.ToList()) if (Time.time + 0.0001f >= r.wake) Step(r);
+			foreach (Routine r in routines.ToList()) if (Due(r.wake)) Step(r);
 			Collide();
 			foreach (KeyValuePair<float, Object> d in doomed.ToList())
 			{
-				if (Time.time + 0.0001f < d.Key) continue;
+				if (!Due(d.Key)) continue;
 				doomed.Remove(d);
 				DestroyNow(d.Value);
 			}
 			if (pendingLevel >= 0) LoadScene(pendingLevel);
 		}
 
+		/// <summary>Whether a time has come, allowing for the rounding of the summed frame times.</summary>
+		static bool Due(float time) { return Time.time + 0.0001f >= time; }
 		static bool Runs(MonoBehaviour b) { return b && b.enabled && b.gameObject.activeInHierarchy; }
 		static List<MonoBehaviour> Behaviours()
 		{
@@ -86,7 +89,9 @@ namespace UnityEngine
 		/// <summary>Calls a script's method by name, as the engine's messages do; an exception is logged and the loop goes on.</summary>
 		internal static object Call(object target, string method, params object[] args)
 		{
-			MethodInfo m = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			Tuple<Type, string> key = Tuple.Create(target.GetType(), method);
+			MethodInfo m;
+			if (!methods.TryGetValue(key, out m)) methods[key] = m = key.Item1.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			if (m == null) return null;
 			try
 			{
@@ -101,8 +106,8 @@ namespace UnityEngine
 
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator body)
 		{
-			Routine r = new Routine { owner = owner, body = body };
 			if (body == null) return null;
+			Routine r = new Routine { owner = owner, body = body };
 			routines.Add(r);
 			Step(r);
 			return new Coroutine();
@@ -127,16 +132,22 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>The x-y box of an active, enabled box collider: position, and size times scale.</summary>
-		static bool Holds(Behaviour c, Vector2 size, float x, float y)
+		/// <summary>Half the x-y box of a collider: its size times its scale.</summary>
+		static Vector2 HalfBox(Behaviour c, Vector2 size)
 		{
-			Vector3 p = c.transform.position, s = c.transform.worldScale;
-			return Math.Abs(x - p.x) <= Math.Abs(size.x * s.x) / 2f && Math.Abs(y - p.y) <= Math.Abs(size.y * s.y) / 2f;
+			Vector3 s = c.transform.worldScale;
+			return new Vector2(Math.Abs(size.x * s.x) / 2f, Math.Abs(size.y * s.y) / 2f);
+		}
+
+		/// <summary>Whether two boxes around their colliders' positions overlap in x and y; a point is a box of no size.</summary>
+		static bool Overlap(Vector3 pa, Vector2 ha, Vector3 pb, Vector2 hb)
+		{
+			return Math.Abs(pa.x - pb.x) <= ha.x + hb.x && Math.Abs(pa.y - pb.y) <= ha.y + hb.y;
 		}
 
 		internal static IEnumerable<T> Colliders<T>(Func<T, Vector2> size, Vector3 point) where T : Behaviour
 		{
-			return Active().SelectMany(g => g.components.OfType<T>()).Where(c => c.enabled && Holds(c, size(c), point.x, point.y)).OrderBy(c => c.transform.position.z);
+			return Active().SelectMany(g => g.components.OfType<T>()).Where(c => c.enabled && Overlap(c.transform.position, HalfBox(c, size(c)), point, Vector2.zero)).OrderBy(c => c.transform.position.z);
 		}
 
 		/// <summary>Collision and trigger events for box colliders that start to overlap, where one of the two has a Rigidbody.</summary>
@@ -150,7 +161,7 @@ namespace UnityEngine
 				{
 					BoxCollider a = boxes[i], b = boxes[j];
 					if (!a || !b || !a.GetComponent<Rigidbody>() && !b.GetComponent<Rigidbody>()) continue;
-					if (!Overlap(a, b)) continue;
+					if (!Overlap(a.transform.position, HalfBox(a, a.size), b.transform.position, HalfBox(b, b.size))) continue;
 					Tuple<BoxCollider, BoxCollider> pair = Tuple.Create(a, b);
 					now.Add(pair);
 					if (touching.Contains(pair)) continue;
@@ -160,12 +171,6 @@ namespace UnityEngine
 				}
 			}
 			touching = now;
-		}
-
-		static bool Overlap(BoxCollider a, BoxCollider b)
-		{
-			Vector3 pa = a.transform.position, pb = b.transform.position, sa = a.transform.worldScale, sb = b.transform.worldScale;
-			return Math.Abs(pa.x - pb.x) * 2f <= Math.Abs(a.size.x * sa.x) + Math.Abs(b.size.x * sb.x) && Math.Abs(pa.y - pb.y) * 2f <= Math.Abs(a.size.y * sa.y) + Math.Abs(b.size.y * sb.y);
 		}
 
 		static void Send(BoxCollider self, BoxCollider other, bool trigger)
