@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -64,7 +65,10 @@ public static class Program
 		for (int i = 0; i < Mathf.RoundToInt(seconds * 60f); i++) Engine.Frame();
 	}
 
-	/// <summary>The scene, its texts, and in a game scene the board in the level file's notation.</summary>
+	/// <summary>
+	/// The scene, its texts, the objects a click reaches, and in a game scene the cannon's two balls
+	/// and the board in the level file's notation.
+	/// </summary>
 	public static string Show()
 	{
 		StringWriter o = new StringWriter();
@@ -74,8 +78,12 @@ public static class Program
 			TextMesh text = g.GetComponent<TextMesh>();
 			if (text != null) o.WriteLine(g.name + ": " + text.text);
 		}
+		IEnumerable<GameObject> buttons = Engine.Active().Where(g => (g.GetComponent<Collider>() != null || g.GetComponent<Collider2D>() != null)
+			&& g.GetComponent<Bubble>() == null && g.name != "Background");
+		o.WriteLine("buttons: " + string.Join(", ", buttons.Select(g => g.name)));
 		GameObject controller = GameObject.Find("Controller");
 		if (controller == null) return o.ToString();
+		o.WriteLine("cannon: " + Ball(BubbleManager._fired ? null : BubbleManager._shooter) + " next: " + Ball(BubbleManager._next));
 		BubbleGrid grid = controller.GetComponent<BubbleGrid>();
 		for (int row = 0; row < G.rows; row++)
 		{
@@ -87,5 +95,12 @@ public static class Program
 			o.WriteLine();
 		}
 		return o.ToString();
+	}
+
+	/// <summary>A colour as the board's digit, a power-up by its type's name, - for none.</summary>
+	static string Ball(Bubble bubble)
+	{
+		if (bubble == null) return "-";
+		return bubble.type <= Bubble.Type.Color8 ? ((int)bubble.type).ToString() : bubble.type.ToString();
 	}
 }
