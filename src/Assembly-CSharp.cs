@@ -515,12 +515,16 @@ public class BubbleManager : MonoBehaviour
 		{
 			bubble_anim_start = true;
 		}
+		else
+		{
+			bubble_anim_start = false;
+		}
 		if (calculate_time == 1 && play_time > 180f)
 		{
 			calculate_time = 2;
 		}
 		// Fewer shots earn a bigger end-of-level coin bonus: 3-5 shots give 500, 6-10 give 300,
-		// down to 0 at 76 or more. Values with no band keep the previous bonus.
+		// down to 0 at 76 or more.
 		if (shot_time >= 3 && shot_time <= 5)
 		{
 			bonus_value = 500;
@@ -537,7 +541,7 @@ public class BubbleManager : MonoBehaviour
 		{
 			bonus_value = 240;
 		}
-		if (shot_time > 21 && shot_time <= 25)
+		if (shot_time >= 21 && shot_time <= 25)
 		{
 			bonus_value = 210;
 		}
@@ -561,7 +565,7 @@ public class BubbleManager : MonoBehaviour
 		{
 			bonus_value = 80;
 		}
-		if (shot_time > 51 && shot_time <= 55)
+		if (shot_time >= 51 && shot_time <= 55)
 		{
 			bonus_value = 60;
 		}
@@ -569,7 +573,7 @@ public class BubbleManager : MonoBehaviour
 		{
 			bonus_value = 40;
 		}
-		if (shot_time > 61 && shot_time <= 65)
+		if (shot_time >= 61 && shot_time <= 65)
 		{
 			bonus_value = 20;
 		}
@@ -577,7 +581,7 @@ public class BubbleManager : MonoBehaviour
 		{
 			bonus_value = 10;
 		}
-		if (shot_time > 71 && shot_time <= 75)
+		if (shot_time >= 71 && shot_time <= 75)
 		{
 			bonus_value = 5;
 		}
@@ -964,7 +968,7 @@ public class BubbleManager : MonoBehaviour
 				StartCoroutine("play_up_anim", 2f);
 			}
 		}
-		if (star_value >= 25)
+		if (straberry_value >= 25)
 		{
 			if (LockUnlockManager.Get_achivement30() == 0)
 			{
@@ -2390,8 +2394,7 @@ public class BubbleManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Win needs the exact goal counts for the current level; overshooting a count never wins. An
-	/// empty grid skips all checks.
+	/// Win needs at least the goal counts for the current level. An empty grid skips all checks.
 	/// </summary>
 	private void WinOrLose()
 	{
@@ -2399,102 +2402,102 @@ public class BubbleManager : MonoBehaviour
 		{
 			return;
 		}
-		if (levelcount == 4 && choco_ball_count == 3)
+		if (levelcount == 4 && choco_ball_count >= 3)
 		{
 			winCallback();
 			return;
 		}
-		if (levelcount == 5 && choco_ball_count == 4)
+		if (levelcount == 5 && choco_ball_count >= 4)
 		{
 			winCallback();
 			return;
 		}
-		if (levelcount == 6 && choco_ball_count == 2 && pearl_ball_count == 2)
+		if (levelcount == 6 && choco_ball_count >= 2 && pearl_ball_count >= 2)
 		{
 			winCallback();
 			return;
 		}
-		if (levelcount == 7 && choco_ball_count == 3 && pearl_ball_count == 3)
+		if (levelcount == 7 && choco_ball_count >= 3 && pearl_ball_count >= 3)
 		{
 			winCallback();
 			return;
 		}
-		if (levelcount == 8 && choco_ball_count == 4 && pearl_ball_count == 4)
+		if (levelcount == 8 && choco_ball_count >= 4 && pearl_ball_count >= 4)
 		{
 			winCallback();
 			return;
 		}
-		if (levelcount == 9 && pearl_ball_count == 3)
+		if (levelcount == 9 && pearl_ball_count >= 3)
 		{
 			winCallback();
 			return;
 		}
-		if (levelcount == 10 && pearl_ball_count == 4)
+		if (levelcount == 10 && pearl_ball_count >= 4)
 		{
 			winCallback();
 			return;
 		}
-		if (levelcount == 11 && pearl_ball_count == 2 && pizza_ball_count == 2)
+		if (levelcount == 11 && pearl_ball_count >= 2 && pizza_ball_count >= 2)
 		{
 			winCallback();
 			return;
 		}
-		if (levelcount == 12 && pearl_ball_count == 3 && pizza_ball_count == 3)
+		if (levelcount == 12 && pearl_ball_count >= 3 && pizza_ball_count >= 3)
 		{
 			winCallback();
 			return;
 		}
-		if (levelcount == 13 && pearl_ball_count == 4 && pizza_ball_count == 4)
+		if (levelcount == 13 && pearl_ball_count >= 4 && pizza_ball_count >= 4)
 		{
 			winCallback();
 			return;
 		}
-		if (levelcount == 14 && pizza_ball_count == 3)
+		if (levelcount == 14 && pizza_ball_count >= 3)
 		{
 			winCallback();
 			return;
 		}
-		if (levelcount == 15 && pizza_ball_count == 4)
+		if (levelcount == 15 && pizza_ball_count >= 4)
 		{
 			winCallback();
 			return;
 		}
-		if (levelcount == 16 && pizza_ball_count == 2 && star_ball_count == 2)
+		if (levelcount == 16 && pizza_ball_count >= 2 && star_ball_count >= 2)
 		{
 			winCallback();
 			return;
 		}
-		if (levelcount == 17 && pizza_ball_count == 3 && star_ball_count == 3)
+		if (levelcount == 17 && pizza_ball_count >= 3 && star_ball_count >= 3)
 		{
 			winCallback();
 			return;
 		}
-		if (levelcount == 18 && pizza_ball_count == 4 && star_ball_count == 4)
+		if (levelcount == 18 && pizza_ball_count >= 4 && star_ball_count >= 4)
 		{
 			winCallback();
 			return;
 		}
-		if (levelcount == 19 && star_ball_count == 3)
+		if (levelcount == 19 && star_ball_count >= 3)
 		{
 			winCallback();
 			return;
 		}
-		if (levelcount == 20 && star_ball_count == 4)
+		if (levelcount == 20 && star_ball_count >= 4)
 		{
 			winCallback();
 			return;
 		}
-		if (levelcount == 21 && star_ball_count == 2 && straberry_ball_count == 2)
+		if (levelcount == 21 && star_ball_count >= 2 && straberry_ball_count >= 2)
 		{
 			winCallback();
 			return;
 		}
-		if (levelcount == 22 && star_ball_count == 3 && straberry_ball_count == 3)
+		if (levelcount == 22 && star_ball_count >= 3 && straberry_ball_count >= 3)
 		{
 			winCallback();
 			return;
 		}
-		if (levelcount == 23 && star_ball_count == 4 && straberry_ball_count == 4)
+		if (levelcount == 23 && star_ball_count >= 4 && straberry_ball_count >= 4)
 		{
 			winCallback();
 			return;
@@ -2512,10 +2515,9 @@ public class BubbleManager : MonoBehaviour
 			Instantiate(level_win_anim, new Vector3(16f, 24.26f, 1.5f), Quaternion.identity);
 			Instantiate(level_win_final_anim, new Vector3(16f, 24.26f, 1.5f), Quaternion.identity);
 			game_start_anim = false;
+			// Scene 5 loads after 2.8 seconds once the shot bonus is added to coins.
+			StartCoroutine("waitme", 2.8f);
 		}
-		// Each win frame starts another delayed coroutine; scene 5 loads after 2.8 seconds once
-		// the shot bonus is added to coins.
-		StartCoroutine("waitme", 2.8f);
 	}
 
 	private void loseCallback()

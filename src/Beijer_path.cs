@@ -36,10 +36,10 @@ public class Beijer_path : MonoBehaviour {
 			pos1 = (q1.y - q0.y);
 
 			float angle = Mathf.Atan2 (pos1, pos) * Mathf.Rad2Deg;
-			// Atan2 gives the heading measured from +x; adding 90 degrees lines the sprite's up
+			// Atan2 gives the heading measured from +x; taking 90 degrees off lines the sprite's up
 			// axis with the direction of travel, e.g. moving straight right (0 degrees) gives a
-			// rotation of 90.
-			angle = 90 + angle;
+			// rotation of -90.
+			angle = angle - 90;
 			transform.rotation = Quaternion.AngleAxis (angle, Vector3.forward);
 
 

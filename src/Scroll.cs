@@ -62,6 +62,7 @@ public class Scroll : MonoBehaviour {
 		if(powerups.transform.position.x <= -73)
 		{
 			 tk2dButton.right_arrow_clicked = false;
+			right_me = true;
 			right_arrow.SetActive(false);
 			right_arrow_disable.SetActive(true);
 			left_arrow.SetActive(true);
@@ -79,6 +80,7 @@ public class Scroll : MonoBehaviour {
 		if(powerups.transform.position.x >= -7.76)
 		{
 			tk2dButton.left_arrow_clicked = false;
+			left_me = true;
 			Debug.Log("hagdfgaftgdsyfgl");
 			right_arrow.SetActive(true);
 			right_arrow_disable.SetActive(false);
@@ -91,6 +93,7 @@ public class Scroll : MonoBehaviour {
 		if(powerups.transform.position.x <= -20)
 		{
 			left_arrow.SetActive(true);
+			left_arrow_disable.SetActive(false);
 		}
 		
 		if(tk2dButton.left_arrow_clicked)

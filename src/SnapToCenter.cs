@@ -63,8 +63,8 @@ public class SnapToCenter : MonoBehaviour {
 			}
 			
 			// Page 4 is the last page the buttons reach, so the right button shows sprite 5 there
-			// and stops taking input.
-			if(counter == 4)
+			// and on page 5, which only a drag reaches, and stops taking input.
+			if(counter >= 4)
 			{
 				right_button.GetComponent<tk2dSprite>().spriteId = 5;
 				right_button.GetComponent<tk2dButton>().enabled = false;
@@ -75,6 +75,15 @@ public class SnapToCenter : MonoBehaviour {
 				right_button.GetComponent<tk2dButton>().enabled = true;
 			}
 			
+			
+			if(counter == 5)
+			{
+				if(tk2dButton.left_button_clicked)
+				{
+					counter = 4;
+					tk2dButton.left_button_clicked = false;
+				}
+			}
 			
 			if(counter == 4)
 			{

@@ -85,8 +85,7 @@ public class StoreManager : MonoBehaviour {
 		// This label always shows the saved balance, not the countdown value.
 		Coin_store_coin_amount.GetComponent<TextMesh>().text = LockUnlockManager.Get_coin_value().ToString();
 		
-		// Locked items get a grey sprite and have their buy button and stock box hidden. Zapper
-		// uses sprite 7 in both states.
+		// Locked items get a grey sprite and have their buy button and stock box hidden.
 		if(LockUnlockManager.Get_bomb_unlock() == 1)
 		{
 			bomb.GetComponent<tk2dSprite>().spriteId = 2;
@@ -108,7 +107,7 @@ public class StoreManager : MonoBehaviour {
 		}
 		else
 		{
-			zapper.GetComponent<tk2dSprite>().spriteId = 7;
+			zapper.GetComponent<tk2dSprite>().spriteId = 16;
 			zapper_buy.SetActive(false);
 			Zapper_container.SetActive(false);
 		}
@@ -159,5 +158,6 @@ public class StoreManager : MonoBehaviour {
 		Horizon_count.GetComponent<TextMesh>().text = LockUnlockManager.Get_Horizon_value().ToString();
 		Vertical_count.GetComponent<TextMesh>().text = LockUnlockManager.Get_Vertical_value().ToString();
 		Timer_count.GetComponent<TextMesh>().text = LockUnlockManager.Get_Stopper_value().ToString();
+		Reverse_count.GetComponent<TextMesh>().text = LockUnlockManager.Get_reverse_value().ToString();
 	}
 }

@@ -36,10 +36,9 @@ public class brick_effect : MonoBehaviour {
 				if(gameObject)
 					Destroy(gameObject);
 			}
+			i++;
+			bubble_manager_obj.LoadShooterBubble ();
 		}
-		// Counts every collision, not only shots, so any contact moves the brick toward breaking.
-		i++;
-		bubble_manager_obj.LoadShooterBubble ();
 	}
 	
 }

@@ -15,14 +15,13 @@ public class color_change : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Runs every frame, so a new six-second coroutine starts each frame; the flag drops six
-		// seconds after the first frame and keeps being cleared from then on.
-		stop ();
 	}
 	void OnTriggerEnter(Collider cold){
 		if(cold.gameObject.tag=="shotter"){
 			Debug.Log("hi color");
 			colorchange=true;
+			// The power-up ends six seconds after the shot picks it up.
+			stop ();
 		}
 	}
 	void stop()

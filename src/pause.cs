@@ -19,8 +19,8 @@ public class pause : MonoBehaviour {
 			
 			RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
 			
-			// The hit collider is read without a null check, so a tap on empty space throws here.
-			if(hit.collider.gameObject.name == "pause")
+			// A tap on empty space hits no collider.
+			if(hit.collider != null && hit.collider.gameObject.name == "pause")
 			{
 				controller.GetComponent<BubbleManager>().enabled = false;
 			}

@@ -61,6 +61,8 @@ public class win : MonoBehaviour {
 				LockUnlockManager.Set_UnlockedLevel(BubbleManager.levelcount);
 			}
 
+			// One press only: a second one before the scene loads would skip a level.
+			next.GetComponent<tk2dButton>().enabled = false;
 			stop ();
 
 			}

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -51,7 +53,19 @@ public class LevelTests
 	public void MenuOnThePauseScreenGoesBackToTheMenu()
 	{
 		Game.Play(1);
-		Game.Do("click pause", "click pauseMenu_button_clicked", "wait 1");
+		StringWriter log = new StringWriter();
+		TextWriter error = Console.Error;
+		Console.SetError(log);
+		// Left while a collected special's point still flies to the coin counter.
+		Vector3 p = Game.Grid().Get(3, 0).transform.position;
+		Game.Do("tap " + p.x + " " + p.y, "wait 0.5", "click pause", "click pauseMenu_button_clicked", "wait 1");
 		Assert.Equal("menu", Application.loadedLevelName);
+		LockUnlockManager.Set_Game_start_time(1);
+		Game.Do("click Play1", "wait 1", "click mode1_button_clicked", "wait 0.1", "click level 1", "wait 0.5", "click Ok_button_clicked");
+		float y = GameObject.Find("compressor").transform.position.y;
+		Game.Do("wait 2");
+		Console.SetError(error);
+		Assert.True(GameObject.Find("compressor").transform.position.y < y);
+		Assert.DoesNotContain("error", log.ToString());
 	}
 }

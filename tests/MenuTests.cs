@@ -123,6 +123,10 @@ public class MenuTests
 		Game.Do("click right_arrow_clicked", "wait 1");
 		Assert.Equal(-21.06f, GameObject.Find("powerups").transform.position.x, 0);
 		Assert.True(GameObject.Find("left_arrow_clicked"));
+		// Stopped at the right end, then two pages back: a right click goes one page again.
+		for (int i = 0; i < 5; i++) Game.Do("click right_arrow_clicked", "wait 1");
+		Game.Do("click left_arrow_clicked", "wait 1", "click left_arrow_clicked", "wait 1", "click right_arrow_clicked", "wait 1");
+		Assert.InRange(GameObject.Find("powerups").transform.position.x, -62f, -59f);
 		Game.Do("click achivement_button_clicked", "click SnapToCenter right", "click SnapToCenter right");
 		Assert.Equal(-26f, GameObject.Find("SnapToCenter").transform.localPosition.x);
 		Game.Do("click SnapToCenter left");

@@ -88,7 +88,7 @@ public class PlayTests
 		Assert.Equal(530, LockUnlockManager.Get_coin_value());
 		Game.Do("wait 2");
 		Assert.Equal("500", Game.Text("score_value"));
-		Game.Do("click next_button_clicked", "wait 0.5");
+		Game.Do("click next_button_clicked", "click next_button_clicked", "wait 0.5");
 		Assert.Equal("game play scene 1", Application.loadedLevelName);
 		Assert.Equal(5, LockUnlockManager.Get_UnlockedLevel());
 		Game.Do("wait 0.5");
@@ -97,6 +97,26 @@ public class PlayTests
 		Assert.Equal(1, LockUnlockManager.Get_bomb_unlock());
 		Assert.False(GameObject.Find("bomb_disable"));
 		Assert.True(GameObject.Find("power_up_anim(Clone)"));
+	}
+
+	[Fact]
+	public void SpecialsPastTheGoalWinOnceTheStopperEnds()
+	{
+		Game.Play(1);
+		Game.Shoot(3, 0);
+		Game.Do("click timer");
+		// One more chocolate ball in the way of every shot.
+		GameObject special = new GameObject("special");
+		special.tag = "special_1";
+		special.transform.position = new Vector3(69f, -250f, 0f);
+		BoxCollider box = special.AddComponent<BoxCollider>();
+		box.size = new Vector3(700f, 20f, 1f);
+		box.isTrigger = true;
+		special.AddComponent<DetectCollision>();
+		CollectAllFrom(1);
+		Assert.Equal(4, BubbleManager.choco_ball_count);
+		Game.Do("wait 6");
+		Assert.Equal("win", Application.loadedLevelName);
 	}
 
 	static void CollectAllFrom(int first)

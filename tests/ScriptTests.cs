@@ -47,6 +47,12 @@ public class ScriptTests
 		GameObject brick = InTheWay(GameObject.Find("Controller").GetComponent<BubbleManager>().brick);
 		brick_effect effect = brick.AddComponent<brick_effect>();
 		effect.brick = new[] { new Sprite(), new Sprite(), new Sprite() };
+		// Only a shot cracks it.
+		GameObject other = new GameObject("other");
+		other.transform.position = brick.transform.position;
+		other.AddComponent<BoxCollider>();
+		other.AddComponent<Rigidbody>();
+		Game.Do("wait 0.1");
 		Bubble shot = BubbleManager._shooter;
 		int count = Game.Grid().Count;
 		Game.Do("tap 69 0", "wait 0.5");
@@ -76,7 +82,7 @@ public class ScriptTests
 		GameObject changer = InTheWay(new GameObject("changer"));
 		changer.GetComponent<BoxCollider>().isTrigger = true;
 		changer.AddComponent<color_change>();
-		Game.Do("tap 69 0", "wait 0.2");
+		Game.Do("wait 6.5", "tap 69 0", "wait 0.2");
 		Assert.True(color_change.colorchange);
 		Game.Do("wait 6");
 		Assert.False(color_change.colorchange);
@@ -95,6 +101,7 @@ public class ScriptTests
 		path.end.position = new Vector3(90f, -150f, 0f);
 		Game.Do("wait 0.2");
 		Assert.True(rocket.transform.position.x > 60f);
+		Assert.True((rocket.transform.rotation * new Vector3(0f, 1f, 0f)).x > 0.9f);
 		Game.Do("tap 69 0", "wait 0.3");
 		Assert.False(rocket);
 	}
