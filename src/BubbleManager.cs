@@ -51,8 +51,6 @@ public class BubbleManager : MonoBehaviour
 	public GameObject ArrowDir;
 	private List<ArrowPoint> arrowPoints = new List<ArrowPoint>();
 	private bool drawLine;
-	private int pixelCounter;
-	private float tempZAngle;
 	/// <summary>
 	/// 1000 cannot be a unit direction component, so the first aim after a reset always counts as a
 	/// change and redraws the arrows.
@@ -68,12 +66,11 @@ public class BubbleManager : MonoBehaviour
 	public GameObject cannon;
 	public GameObject pop_up;
 	public GameObject black_shade;
-	private float pause_position;
 	public GameObject score_value;
 	public static int levelcount = 4;
 	public GameObject Power_up;
-	public static int countme;
-	private int j;
+	public static int score;
+	private int stoppedLevel;
 	public bool checklaser;
 	public GameObject blast;
 	public GameObject horizonpower;
@@ -102,7 +99,6 @@ public class BubbleManager : MonoBehaviour
 	public bool checkcolor = true;
 	private float elapstime;
 	private float repeattime = 10f;
-	private int _newRoot;
 	private BubbleGrid _grid;
 	public static Bubble _shooter;
 	public static Bubble temp;
@@ -115,7 +111,6 @@ public class BubbleManager : MonoBehaviour
 	/// slightly closer than touching before it sticks.
 	/// </summary>
 	public float collisionEpsilon = 0.82f;
-	private int removerigid;
 	public static int check_time = 1;
 	private static int calculate_time = 1;
 	private Bubble.Type zappertype;
@@ -190,7 +185,6 @@ public class BubbleManager : MonoBehaviour
 	public static bool power_up_loaded;
 	public static bool is_specialball_received;
 	public static bool is_specialball1_received;
-	private int park_time;
 	public bool shouldPark;
 	private float _dx;
 	private float _dy;
@@ -199,7 +193,6 @@ public class BubbleManager : MonoBehaviour
 	public GameObject character_hand;
 	public Sprite character_stand;
 	public GameObject negetive_character;
-	private tk2dSpriteAnimator anim;
 	public static int choco_ball_count;
 	public static int pearl_ball_count;
 	public static int pizza_ball_count;
@@ -240,12 +233,11 @@ public class BubbleManager : MonoBehaviour
 	public GameObject level_fail_promt;
 	public bool level_fail_anim;
 	private static float play_time;
-	private int p;
-	private int q;
-	private bool is_ball_parked;
+	private int shotFrames;
+	private int flightFrames;
+	private bool isBallInFlight;
 	public static int checktop = 1;
 	public bool game_start_anim = true;
-	private int ball_exist = 1;
 	public bool is_rev_mobactive = true;
 	public static bool powerup = true;
 	public static bool cannan_collider = true;
@@ -323,9 +315,8 @@ public class BubbleManager : MonoBehaviour
 		{
 			_shooter = null;
 		}
-		_newRoot = 0;
 		// Hex packing: rows sit sqrt(3)*radius apart, plus one radius above and below. With 8 rows
-		// and radius 20, height = 1.732*7*20 + 40 ≈ 282.5.
+		// and radius 31, height = 1.732*7*31 + 62 ≈ 437.9.
 		float width = G.cols * G.radius * 2f;
 		float height = Mathf.Sqrt(3f) * (G.rows - 1) * G.radius + 2f * G.radius;
 		_boundRect = new LBRect(-283f, -300f, width - 40f, height + 40f);
@@ -461,28 +452,28 @@ public class BubbleManager : MonoBehaviour
 	{
 		play_time = Time.time;
 		achivement_count = LockUnlockManager.Get_total_achivement();
-		// p counts frames since the shot began; on the first frame q restarts and counts frames
-		// while the ball is in flight.
+		// shotFrames counts frames since the shot began; on the first frame flightFrames restarts
+		// and counts frames while the ball is in flight.
 		if (_fired)
 		{
 			pauseme.swap = false;
-			p++;
-			if (p == 1)
+			shotFrames++;
+			if (shotFrames == 1)
 			{
-				q = 0;
-				is_ball_parked = true;
+				flightFrames = 0;
+				isBallInFlight = true;
 			}
 		}
 		else
 		{
-			p = 0;
-			is_ball_parked = false;
+			shotFrames = 0;
+			isBallInFlight = false;
 		}
-		if (is_ball_parked)
+		if (isBallInFlight)
 		{
-			q++;
+			flightFrames++;
 		}
-		score_value.GetComponent<TextMesh>().text = countme.ToString();
+		score_value.GetComponent<TextMesh>().text = score.ToString();
 		coin_value = LockUnlockManager.Get_coin_value();
 		coin.GetComponent<TextMesh>().text = coin_value.ToString();
 		choco_value = LockUnlockManager.Get_save_choco();
@@ -1032,8 +1023,7 @@ public class BubbleManager : MonoBehaviour
 		if (bubble_anim_start)
 		{
 			GameObject bubblePoint = GameObject.Find("Bubble_point(Clone)");
-			Vector3 target = new Vector3(destination.transform.position.x, destination.transform.position.y, destination.transform.position.z);
-			bubblePoint.transform.position = Vector3.Lerp(bubblePoint.transform.position, target, Time.deltaTime * 4.1f);
+			bubblePoint.transform.position = Vector3.Lerp(bubblePoint.transform.position, destination.transform.position, Time.deltaTime * 4.1f);
 		}
 		// Swaps shooter and next ball by recreating both with each other's types; temp keeps
 		// _next's type after its object is destroyed.
@@ -1051,7 +1041,7 @@ public class BubbleManager : MonoBehaviour
 		timer++;
 		elapstime += Time.deltaTime;
 		// The ceiling lowers a little each frame after the first 40 frames, faster on higher
-		// levels. At level 4 the step is sqrt(2)*radius/600, about 0.047 with radius 20.
+		// levels. At level 4 the step is sqrt(2)*radius/600, about 0.073 with radius 31.
 		if (!tk2dButton.pause_button_clicked && checktop == 1)
 		{
 			if (timer > 40 && levelcount == 4)
@@ -1303,7 +1293,7 @@ public class BubbleManager : MonoBehaviour
 		{
 			check_time = 2;
 			timesave_button_click = false;
-			j = levelcount;
+			stoppedLevel = levelcount;
 			levelcount = 80;
 			negetive_character.GetComponent<tk2dSpriteAnimator>().enabled = false;
 			Timer_counter--;
@@ -1475,9 +1465,7 @@ public class BubbleManager : MonoBehaviour
 		{
 			Debug.Log("Paused : " + pauseme.test);
 			Vector3 origin = ArrowGenerator.transform.position;
-			float originX = origin.x;
-			float originY = origin.y;
-			bool reachedEnd = ArrowEndPoint(originX, originY, _dx, _dy);
+			bool reachedEnd = ArrowEndPoint(origin.x, origin.y, _dx, _dy);
 			if (prev_dx != _dx || prev_dy != _dy)
 			{
 				while (totalArrows.Count > 0)
@@ -1630,7 +1618,7 @@ public class BubbleManager : MonoBehaviour
 		}
 		if (_shooter.type == Bubble.Type.vertical)
 		{
-			Fire1(index);
+			ClearColumn(index);
 			Vector3 effectPosition = _shooter.transform.position;
 			Quaternion effectRotation = Quaternion.Euler(0f, 0f, 90f);
 			Instantiate(verticalpower, effectPosition, effectRotation);
@@ -1640,7 +1628,7 @@ public class BubbleManager : MonoBehaviour
 		}
 		if (_shooter.type == Bubble.Type.horizon)
 		{
-			Fire(index);
+			ClearRow(index);
 			Vector3 effectPosition = _shooter.transform.position - Vector3.forward * 2f;
 			Instantiate(horizonpower, effectPosition, Quaternion.identity);
 			Singleton<AudioManager>.Instance.Play(horizonClip);
@@ -1714,9 +1702,8 @@ public class BubbleManager : MonoBehaviour
 			{
 				if (_grid.Get(candidate).type == Bubble.Type.Color6 || _grid.Get(candidate).type == Bubble.Type.Color7)
 				{
-					Vector3 pointPosition = _grid.Get(candidate).transform.position - Vector3.forward * 75f;
 					Vector3 collectPosition = _grid.Get(candidate).transform.position - Vector3.forward * 75f;
-					Instantiate(bubble_point_anim, pointPosition, Quaternion.identity);
+					Instantiate(bubble_point_anim, collectPosition, Quaternion.identity);
 					Instantiate(special_ball_collect_anim, collectPosition, Quaternion.identity);
 					Instantiate(special_ball_collect_afteranim, collectPosition, Quaternion.identity);
 					// Each new special overwrites others, so only the neighbours of the last
@@ -1861,8 +1848,7 @@ public class BubbleManager : MonoBehaviour
 	/// </summary>
 	public void Zapperpower(Index index)
 	{
-		List<Bubble> sameBubbles = new List<Bubble>();
-		sameBubbles.AddRange(_grid.GetSameObj(zappertype));
+		List<Bubble> sameBubbles = _grid.GetSameObj(zappertype);
 		List<Index> toRemove = new List<Index>();
 		toRemove.Add(index);
 		if (sameBubbles.Count > 0)
@@ -1879,7 +1865,7 @@ public class BubbleManager : MonoBehaviour
 	/// <summary>
 	/// Horizontal power: clears the parked ball's row.
 	/// </summary>
-	public void Fire(Index ball_index)
+	public void ClearRow(Index ball_index)
 	{
 		List<Bubble> rowBubbles = _grid.GetRowElements(ball_index);
 		List<Index> toRemove = new List<Index>();
@@ -1898,7 +1884,7 @@ public class BubbleManager : MonoBehaviour
 	/// <summary>
 	/// Vertical power: clears the parked ball's column.
 	/// </summary>
-	public void Fire1(Index ball_index)
+	public void ClearColumn(Index ball_index)
 	{
 		List<Bubble> columnBubbles = _grid.GetColomElements(ball_index);
 		List<Index> toRemove = new List<Index>();
@@ -2097,14 +2083,12 @@ public class BubbleManager : MonoBehaviour
 
 	private Vector3 GetShooterPosition()
 	{
-		Vector3 position = new Vector3(0f, 3.21f, 1.5f);
-		return position;
+		return new Vector3(0f, 3.21f, 1.5f);
 	}
 
 	private Vector3 GetNextPosition()
 	{
-		Vector3 position = new Vector3(0f, 1.070378f, 1.5f);
-		return position;
+		return new Vector3(0f, 1.070378f, 1.5f);
 	}
 
 	/// <summary>
@@ -2307,12 +2291,11 @@ public class BubbleManager : MonoBehaviour
 		{
 			shouldPark = true;
 		}
-		tempZAngle = cannon.transform.eulerAngles.z * angleMultiplier;
 		point.x = x;
 		point.y = y;
 		point.xAngle = dx;
 		point.yAngle = dy;
-		point.zAngle = tempZAngle;
+		point.zAngle = cannon.transform.eulerAngles.z * angleMultiplier;
 		arrowPoints.Add(point);
 		if (!shouldPark)
 		{
@@ -2322,8 +2305,8 @@ public class BubbleManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Squared distance against the squared scaled diameter avoids a square root. With radius 20
-	/// and epsilon 0.82 the threshold is 32.8² ≈ 1075.8.
+	/// Squared distance against the squared scaled diameter avoids a square root. With radius 31
+	/// and epsilon 0.82 the threshold is 50.84² ≈ 2584.7.
 	/// </summary>
 	private bool IsCloseEnough(Vector3 pos1, Vector3 pos2, float collisionEpsilon)
 	{
@@ -2376,8 +2359,8 @@ public class BubbleManager : MonoBehaviour
 		// Groups of three or more score 30 points per bubble; smaller groups just stick.
 		if (chain.Count >= 3)
 		{
-			countme += chain.Count * 30;
-			score_value.GetComponent<TextMesh>().text = countme.ToString();
+			score += chain.Count * 30;
+			score_value.GetComponent<TextMesh>().text = score.ToString();
 			RemoveBubbles(chain, RemoveType.ChainRemoval);
 			Singleton<AudioManager>.Instance.Play(destroyGroupClip);
 		}
@@ -2650,7 +2633,7 @@ public class BubbleManager : MonoBehaviour
 	private IEnumerator waitforme(float time)
 	{
 		yield return new WaitForSeconds(time);
-		levelcount = j;
+		levelcount = stoppedLevel;
 		negetive_character.GetComponent<tk2dSpriteAnimator>().enabled = true;
 		check_time = 1;
 	}
