@@ -9,8 +9,7 @@ public class Beijer_path : MonoBehaviour {
 	public float c;
 	public Vector3 q0, q1;
 	public Transform start, end, handle1, handle2;
-	float i; 
-	float pos, pos1;
+	float deltaX, deltaY;
 	public Quaternion rotation = Quaternion.identity;
 	public float startTime;
 	public BubbleManager bubble_obj;
@@ -32,10 +31,10 @@ public class Beijer_path : MonoBehaviour {
 			q1 = CalculateBezierPoint (c, start.position, handle1.position, handle2.position, end.position);
 			Debug.DrawLine (q0, q1, Color.red,100.0f);
 
-			pos = (q1.x - q0.x);
-			pos1 = (q1.y - q0.y);
+			deltaX = (q1.x - q0.x);
+			deltaY = (q1.y - q0.y);
 
-			float angle = Mathf.Atan2 (pos1, pos) * Mathf.Rad2Deg;
+			float angle = Mathf.Atan2 (deltaY, deltaX) * Mathf.Rad2Deg;
 			// Atan2 gives the heading measured from +x; taking 90 degrees off lines the sprite's up
 			// axis with the direction of travel, e.g. moving straight right (0 degrees) gives a
 			// rotation of -90.

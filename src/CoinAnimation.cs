@@ -36,8 +36,7 @@ public class CoinAnimation : MonoBehaviour {
 	{
 	
 		 is_collision_happened = true;
-		Vector3 spark_pos = new Vector3 (coin_counter.transform.position.x,coin_counter.transform.position.y, coin_counter.transform.position.z);
-		Instantiate (coin_spark_anim, spark_pos, Quaternion.identity);
+		Instantiate (coin_spark_anim, coin_counter.transform.position, Quaternion.identity);
 		// The coin total is updated in memory and then saved, so the stored value always matches
 		// the in-memory one after each hit.
 		BubbleManager.coin_value += 10;

@@ -9,7 +9,6 @@ public class Loading : MonoBehaviour {
 
 	public bool move = true;
 	public bool animation_active = true;
-	private float damping = 0.7f;
 	public bool start_anim = true;
 	public static bool present_anim_play = false;
 	public GameObject character;
@@ -18,7 +17,7 @@ public class Loading : MonoBehaviour {
 	public bool moveonceagain;
 	public bool moveoncemore;
 	public bool move_final;
-	int i, j;
+	int frame;
 	int time;
 	float anim_time;
 	public GameObject tittle;
@@ -47,14 +46,14 @@ public class Loading : MonoBehaviour {
 			// frames (7.5 reaches 10.5 after 3 increments).
 			if(anim_time > 10)
 			{
-				character.GetComponent<tk2dSprite>().spriteId = j;
-				j++;
+				character.GetComponent<tk2dSprite>().spriteId = frame;
+				frame++;
 				anim_time = 7.5f;
 			}
 
 			// The sprite frames run up to an id of 104; after that the intro sound stops and the
 			// next stage begins.
-			if (j > 104){
+			if (frame > 104){
 			
 			
 				start_anim = false;

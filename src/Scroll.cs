@@ -17,8 +17,7 @@ public class Scroll : MonoBehaviour {
 	public static bool left_me = true;
 	public static bool right_me = true;
 	
-	private float i;
-	private double j = -59;
+	private float target;
 
 	
 	// Use this for initialization
@@ -40,17 +39,17 @@ public class Scroll : MonoBehaviour {
 			// Stores the target once per click, so the later Lerp steps do not push the target
 			// further away.
 			if(right_me){
-				i= powerups.transform.position.x - 13.3f;
+				target = powerups.transform.position.x - 13.3f;
 				right_me = false;
 			}
 			
 			// Lerp toward a point 13.3 to the left of the current x each frame, so the strip keeps
 			// moving until the check below stops it near the stored target.
 			powerups.transform.position = Vector3.Lerp(powerups.transform.position ,new Vector3(powerups.transform.position.x - 13.3f ,powerups.transform.position.y, powerups.transform.position.z), Time.deltaTime * 4.5f);
-			Debug.Log(i);
+			Debug.Log(target);
 			// Within 0.5 of the target counts as arrived; this clears the click and allows a new
 			// target next time.
-			if(powerups.transform.position.x <= i + 0.5)
+			if(powerups.transform.position.x <= target + 0.5)
 			{
 				tk2dButton.right_arrow_clicked = false;
 				right_me = true;	
@@ -100,13 +99,13 @@ public class Scroll : MonoBehaviour {
 		{
 			
 			if(left_me){
-				i = powerups.transform.position.x + 13.3f;
+				target = powerups.transform.position.x + 13.3f;
 				left_me = false;
 			}
 			
 			powerups.transform.position = Vector3.Lerp(powerups.transform.position ,new Vector3(powerups.transform.position.x + 13.3f ,powerups.transform.position.y, powerups.transform.position.z), Time.deltaTime * 4.5f);
 			
-			if(powerups.transform.position.x >= i - 0.5f )
+			if(powerups.transform.position.x >= target - 0.5f )
 			{
 				left_me = true;
 				tk2dButton.left_arrow_clicked = false;

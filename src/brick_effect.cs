@@ -7,13 +7,12 @@ using UnityEngine;
 public class brick_effect : MonoBehaviour {
 	public Sprite[] brick;
 	public BubbleManager bubble_manager_obj;
-	int timer;
-	int i;
+	int hit;
 
 	// Use this for initialization
 	void Start () {
 		
-		i = 1;
+		hit = 1;
 		bubble_manager_obj = GameObject.Find ("Controller").GetComponent<BubbleManager> ();
 	}
 	
@@ -25,18 +24,18 @@ public class brick_effect : MonoBehaviour {
 
 			Destroy(coll.gameObject);
 
-			if(i==1)
+			if(hit==1)
 	        	GetComponent<SpriteRenderer>().sprite = brick[0];
-			if(i==2)
+			if(hit==2)
 				GetComponent<SpriteRenderer>().sprite = brick[1];
-			if(i==3)
+			if(hit==3)
 				GetComponent<SpriteRenderer>().sprite = brick[2];
-			if(i==4)
+			if(hit==4)
 			{
 				if(gameObject)
 					Destroy(gameObject);
 			}
-			i++;
+			hit++;
 			bubble_manager_obj.LoadShooterBubble ();
 		}
 	}

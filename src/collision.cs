@@ -5,7 +5,6 @@ using UnityEngine;
 /// </summary>
 public class collision : MonoBehaviour {
 	public BubbleManager bubble_manager_obj;
-	int i=1;
 	// Use this for initialization
 	void Start () {
 		
@@ -18,7 +17,6 @@ public class collision : MonoBehaviour {
 	void OnCollisionEnter(Collision col){
 		if (col.gameObject.tag == "shotter") {
 			Debug.Log("lasercollision");
-			i++;
 			Vector3 obj_position = col.gameObject.transform.position;
 			// The blast is removed after half a second so effects never pile up in the scene.
 			GameObject instantiated_blast = (GameObject)Instantiate(bubble_manager_obj.blastanimation,obj_position,Quaternion.identity);

@@ -16,8 +16,8 @@ public class color_change : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	}
-	void OnTriggerEnter(Collider cold){
-		if(cold.gameObject.tag=="shotter"){
+	void OnTriggerEnter(Collider col){
+		if(col.gameObject.tag=="shotter"){
 			Debug.Log("hi color");
 			colorchange=true;
 			// The power-up ends six seconds after the shot picks it up.

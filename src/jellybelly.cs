@@ -8,7 +8,6 @@ using System.Collections;
 public class jellybelly : MonoBehaviour {
 
 
-	Vector3 target_scale;
 	Vector3 base_scale;
 	Vector3 base_setting_scale;
 	Vector3 base_help_scale;
@@ -257,7 +256,7 @@ public class jellybelly : MonoBehaviour {
 
 	void stop()
 	{
-		StartCoroutine ("wait", (float)0.3f);
+		StartCoroutine ("wait", 0.3f);
 	}
 
 	IEnumerator wait(float time){

@@ -42,10 +42,9 @@ public class win : MonoBehaviour {
 			}
 			score_value.GetComponent<TextMesh>().text = game_start_bonus.ToString();
 		}
-		Vector3 target_position = score_value.transform.position;
 		if(start_coin_anim)
 		{
-			Instantiate(coin_anim,target_position,Quaternion.identity);
+			Instantiate(coin_anim,score_value.transform.position,Quaternion.identity);
 			start_coin_anim = false;
 		}
 		if(tk2dButton.next_button_clicked)
@@ -55,8 +54,7 @@ public class win : MonoBehaviour {
 				// Advances the level before the unlock check so the new level is stored when it
 				// exceeds the saved one.
 				BubbleManager.levelcount++;
-			int temp_uplocked_level = LockUnlockManager.Get_UnlockedLevel();
-			if(BubbleManager.levelcount > temp_uplocked_level)
+			if(BubbleManager.levelcount > LockUnlockManager.Get_UnlockedLevel())
 			{
 				LockUnlockManager.Set_UnlockedLevel(BubbleManager.levelcount);
 			}
@@ -78,7 +76,7 @@ public class win : MonoBehaviour {
 	IEnumerator wait(float time) 
 	{
 		yield return new WaitForSeconds(time);
-		start_coin_anim =true;;
+		start_coin_anim =true;
 		// Scene choice follows the incremented level, so winning level 8 lands on scene 2.
 		if(BubbleManager.levelcount<=8)
 		{
