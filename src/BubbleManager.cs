@@ -1463,7 +1463,7 @@ public class BubbleManager : MonoBehaviour
 		// point gets a line sprite and the last one gets the direction sprite.
 		if (drawLine)
 		{
-			Debug.Log("Paused : " + pauseme.test);
+			Debug.Log("Paused : " + pauseme.hold_fire);
 			Vector3 origin = ArrowGenerator.transform.position;
 			bool reachedEnd = ArrowEndPoint(origin.x, origin.y, _dx, _dy);
 			if (prev_dx != _dx || prev_dy != _dy)
@@ -2347,7 +2347,7 @@ public class BubbleManager : MonoBehaviour
 
 	public void HandleTouchEnded(Finger f)
 	{
-		if (!pauseme.test)
+		if (!pauseme.hold_fire)
 		{
 			StartFire();
 		}

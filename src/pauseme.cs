@@ -20,15 +20,9 @@ public class pauseme : MonoBehaviour {
 	public static bool vertical_button_click;
 	public static bool reverse_button_click;
 	public static bool bomb_button_click = false;
-	private Vector3 bomb_base_scale;
-	private Vector3 zapper_base_scale;
-	private Vector3 timer_base_scale;
-	private Vector3 horizon_base_scale; 
-	private Vector3 vertical_base_scale;
-	private Vector3 reverse_base_scale;
 	public BubbleManager bubble_manager_obj;
 		public static  bool swap;
-		public static bool test;
+		public static bool hold_fire;
 
 		public GameObject Negetive_Character;
 
@@ -52,24 +46,24 @@ public class pauseme : MonoBehaviour {
 					return;
 				}
 				if (hit.collider.gameObject.name == "container") {
-				// Tapping the container sets both swap and test; the panel collider sets only
-				// test, and the background clears test.
+				// Tapping the container sets both swap and hold_fire; the panel collider sets only
+				// hold_fire, and the background clears hold_fire.
 				swap = true;
 		
-				test = true;
+				hold_fire = true;
 
 						
 				}
 		if(hit.collider.gameObject.name == "panel collider")
 		{
 		
-			test = true;
+			hold_fire = true;
 		
 			}
 
 		if(hit.collider.gameObject.name == "Background")
 		{
-			test =false;
+			hold_fire =false;
 			
 		}
 			// A tap on a power-up asks the BubbleManager for it; the BubbleManager spends the charge.
@@ -107,7 +101,7 @@ public class pauseme : MonoBehaviour {
 			if(tk2dButton.pause_button_clicked)
 			{
 
-				test = true;
+				hold_fire = true;
 				GameObject.Find("Controller").GetComponent<BubbleManager>().enabled = false;
 				tk2dButton.pause_button_clicked = false;
 		 	}
